@@ -7,7 +7,7 @@ public class MasterLao : MonoBehaviour
     bool AngryF;
 
 
-    public PlayerControllerCalibrated other = new PlayerControllerCalibrated();
+    public PlayerControllerCalibrated other;
 
     // Use this for initialization
     void Start()
