@@ -14,7 +14,7 @@ public class win : MonoBehaviour
     void wins()
     {
         // Only active objects are found, so zero means every Pickup was collected.
-        if (GameObject.FindGameObjectsWithTag("Pickup").Length == 0 && !text)
+        if (!text && GameObject.FindGameObjectsWithTag("Pickup").Length == 0)
         {
             
             text = true;
