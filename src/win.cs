@@ -4,7 +4,7 @@ using UnityEngine.Advertisements;
 public class win : MonoBehaviour
 {
 
-    bool text;
+    bool won;
 
     // Update is called once per frame
     void Update()
@@ -14,10 +14,10 @@ public class win : MonoBehaviour
     void wins()
     {
         // Only active objects are found, so zero means every Pickup was collected.
-        if (!text && GameObject.FindGameObjectsWithTag("Pickup").Length == 0)
+        if (!won && GameObject.FindGameObjectsWithTag("Pickup").Length == 0)
         {
             
-            text = true;
+            won = true;
 
             this.Invoke("End", 1f);
            
@@ -29,7 +29,7 @@ public class win : MonoBehaviour
 
     void OnGUI()
     {
-        if (text)
+        if (won)
         {
             // Fixed pixel rect that does not scale with screen size.
             GUI.Label(new Rect(435, 200, 200, 200), "CONGRATULATIONS LAOWAI\n YOU WIN" );//สร้างคำพูดโในUIท่่ี่เรียกขึ้นมา
