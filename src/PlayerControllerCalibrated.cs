@@ -43,8 +43,7 @@ public class PlayerControllerCalibrated : MonoBehaviour
 
     private Vector3 getAccelerometer ( Vector3 accelerator )
     {
-        Vector3 accel = this.calibrationMatrix.MultiplyVector( accelerator );
-        return accel;
+        return this.calibrationMatrix.MultiplyVector( accelerator );
     }
 
 
