@@ -35,10 +35,8 @@ public class PlayerControllerCalibrated : MonoBehaviour
     private void calibrateAccelerometer ()
     {
         var accelerationSnapshot = Input.acceleration;
-        var rotateQuaternion = Quaternion.FromToRotation( new Vector3( 0.0f, 0.0f, -1.0f ), new Vector3( accelerationSnapshot.x, 0.0f, Input.acceleration.y ) );
-        var calibrationMatrix = Matrix4x4.TRS( Vector3.zero, rotateQuaternion, new Vector3( 1.0f, 1.0f, 1.0f ) ).inverse;
-
-        this.calibrationMatrix = calibrationMatrix;
+        var rotateQuaternion = Quaternion.FromToRotation( new Vector3( 0.0f, 0.0f, -1.0f ), new Vector3( accelerationSnapshot.x, 0.0f, accelerationSnapshot.y ) );
+        this.calibrationMatrix = Matrix4x4.TRS( Vector3.zero, rotateQuaternion, new Vector3( 1.0f, 1.0f, 1.0f ) ).inverse;
     }
 
     private Vector3 getAccelerometer ( Vector3 accelerator )
