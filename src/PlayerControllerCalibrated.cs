@@ -36,7 +36,7 @@ public class PlayerControllerCalibrated : MonoBehaviour
     {
         var accelerationSnapshot = Input.acceleration;
         var rotateQuaternion = Quaternion.FromToRotation( new Vector3( 0.0f, 0.0f, -1.0f ), new Vector3( accelerationSnapshot.x, 0.0f, accelerationSnapshot.y ) );
-        this.calibrationMatrix = Matrix4x4.TRS( Vector3.zero, rotateQuaternion, new Vector3( 1.0f, 1.0f, 1.0f ) ).inverse;
+        this.calibrationMatrix = Matrix4x4.TRS( Vector3.zero, rotateQuaternion, Vector3.one ).inverse;
     }
 
     private Vector3 getAccelerometer ( Vector3 accelerator )
@@ -67,8 +67,8 @@ public class PlayerControllerCalibrated : MonoBehaviour
     // Update is called once per frame
     void Update ()
     {
-        // -1 is SleepTimeout.NeverSleep. Tilt play has no touches to keep the screen awake.
-        Screen.sleepTimeout = -1;
+        // Tilt play has no touches to keep the screen awake.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
      
         _InputDir = getAccelerometer(Input.acceleration);
 

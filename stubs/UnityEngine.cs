@@ -60,6 +60,7 @@ namespace UnityEngine
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public static Vector3 zero => new Vector3();
+        public static Vector3 one => new Vector3(1, 1, 1);
         public static Vector3 back => new Vector3(0, 0, -1);
         public static Vector3 operator *(Vector3 v, float f) => (N.Vector3)v * f;
         public static Vector3 operator +(Vector3 a, Vector3 b) => (N.Vector3)a + (N.Vector3)b;
@@ -124,6 +125,7 @@ namespace UnityEngine
     }
     public static class Time { public static float time, deltaTime = 0.02f; }
     public static class Screen { public static int sleepTimeout; }
+    public static class SleepTimeout { public const int NeverSleep = -1; }
     public static class Debug { public static void Log(object message) => Console.Error.WriteLine(message); }
     public static class Mathf { public static float Round(float f) => MathF.Round(f); }
     public struct Rect { public Rect(float x, float y, float width, float height) { } }
